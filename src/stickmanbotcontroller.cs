@@ -181,7 +181,7 @@ public class stickmanbotcontroller : MonoBehaviour
         {
             pz1.transform.GetChild(0).GetComponent<ConstantForce>().enabled = false;
         }
-        if (Input.GetKeyUp(KeyCode.Y))
+        if (Input.GetKeyUp(KeyCode.Z))
         {
             pz1.transform.GetChild(0).GetComponent<ConstantForce>().enabled = false;
         }

@@ -39,7 +39,6 @@ namespace UnityEngine
             {
                 Time.deltaTime = step * Time.timeScale;
                 time += Time.deltaTime;
-                Wake();
                 foreach (var script in Scripts().Where(s => !s.started)) { script.started = true; Call(script, "Start"); }
                 if (Time.timeScale > 0) { foreach (var script in Scripts()) { Call(script, "FixedUpdate"); } }
                 foreach (var script in Scripts()) { Call(script, "Update"); }

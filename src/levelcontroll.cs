@@ -83,7 +83,8 @@ public class levelcontroll : MonoBehaviour {
 	public void winner()
 	{
 		// The first win of a level pays the full prize. Repeats pay prize/5 in integer division,
-		// so 12 gives 2. Coins from moneyplus are added either way.
+		// so 12 gives 2. Coins from moneyplus are added either way, then cleared so that menu or
+		// restart does not add them again.
 		if(PlayerPrefs.GetInt("lev"+lev.ToString())==0)
 		{
 		PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money")+moneyplus);
@@ -98,6 +99,7 @@ public class levelcontroll : MonoBehaviour {
 		moneytextnext.text = "+ "+(prize/5).ToString();
 		money.text = PlayerPrefs.GetInt("money").ToString();
 		}
+		moneyplus=0;
 		Time.timeScale= 1;
 		wingm.SetActive(true);
 		// Marked after paying, so the check above sees the state before this win.
@@ -138,15 +140,15 @@ public class levelcontroll : MonoBehaviour {
 	}
 	public void soundtap()
 	{
-		if(PlayerPrefs.GetInt("sound")==1){
-			PlayerPrefs.SetInt("sound",0);
+		if(PlayerPrefs.GetInt("soundon")==1){
+			PlayerPrefs.SetInt("soundon",0);
 			
 			pausm.transform.GetComponent<Image>().sprite = sprites[0];
 			GameObject.Find("Main Camera").GetComponent<AudioSource>().volume = 0;
 			}
 		else
 		{
-			PlayerPrefs.SetInt("sound",1);
+			PlayerPrefs.SetInt("soundon",1);
 			pausm.transform.GetComponent<Image>().sprite = sprites[1];
 			GameObject.Find("Main Camera").GetComponent<AudioSource>().volume = 1;
 		}

@@ -164,10 +164,10 @@ public class stickmanbotcontroller : MonoBehaviour
     }
     public int NUL1;
     /// <summary>
-    /// Key-up checks run in FixedUpdate, so a release that falls between physics steps can be
-    /// missed; the button handlers switch the torque off themselves for that reason.
+    /// A key-up lasts one rendered frame, which may have no physics step, so it is read here and
+    /// not in FixedUpdate; the button handlers switch the torque off themselves.
     /// </summary>
-    void FixedUpdate()
+    void Update()
     {
         if (Input.GetKeyUp(KeyCode.LeftArrow))
         {
@@ -185,6 +185,9 @@ public class stickmanbotcontroller : MonoBehaviour
         {
             pz1.transform.GetChild(0).GetComponent<ConstantForce>().enabled = false;
         }
+    }
+    void FixedUpdate()
+    {
         // Nothing happens once stamina (scoreforse) has dropped to the per-second cost or below,
         // or the figure is inactive.
         if (scoreforse > minusescore && Activestickman == true)

@@ -36,9 +36,9 @@ public class timebar : MonoBehaviour
 
             if(i==1){
                 // Looks up the hand joint by its child path under the object named "stickmanbot".
-                // If that joint is holding this bar, a forced release is flagged so the figure
-                // lets go before the collider goes away.
-                if(GameObject.Find("stickmanbot").transform.GetChild(7).GetChild(0).GetChild(0).GetComponent<SpringJoint>().connectedBody==this.gameObject.GetComponent<Rigidbody>()){
+                // If that joint is holding this bar (active: a let-go keeps connectedBody), a forced
+                // release is flagged so the figure lets go before the collider goes away.
+                if(GameObject.Find("stickmanbot").transform.GetChild(7).GetChild(0).GetChild(0).gameObject.activeSelf&&GameObject.Find("stickmanbot").transform.GetChild(7).GetChild(0).GetChild(0).GetComponent<SpringJoint>().connectedBody==this.gameObject.GetComponent<Rigidbody>()){
         GameObject.Find("stickmanbot").GetComponent<stickmanbotcontroller>().activeobnul=true;
       }
                 this.gameObject.GetComponent<CapsuleCollider>().enabled = false;

@@ -224,6 +224,17 @@ public class JobTests
         Engine.Release(KeyCode.Z);
         Engine.Frame();
         Assert.False(torque.enabled);
+
+        // A key let go in a frame with no physics step still stops the spin.
+        var control = Get<levelcontroll>("levelcontrol");
+        Engine.Hold(KeyCode.X);
+        Engine.Frame();
+        control.tapmenu();
+        Engine.Release(KeyCode.X);
+        Engine.Frame();
+        control.cont();
+        Engine.Frame();
+        Assert.False(torque.enabled);
     }
 
     [Fact]
@@ -285,6 +296,8 @@ public class JobTests
         Assert.Equal("+ 10", Get<Text>("moneytextnext").text);
         Assert.Equal(1, PlayerPrefs.GetInt("lev1"));
         Assert.False(Get<stickmanbotcontroller>("stickmanbot").Activestickman);
+        Get<levelcontroll>("levelcontrol").menutap();
+        Assert.Equal(15, Money);
 
         Play(1);
         Engine.Touch(Find("pz1"), Find("levelcontrol"));
@@ -424,7 +437,7 @@ public class JobTests
         Assert.Equal(0.5f, Get<AudioSource>("Main Camera").volume);
         Assert.Equal(0.75f, Get<AudioSource>("stickmanbot").volume);
         control.soundtap();
-        Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+        Assert.Equal(1.5f, PlayerPrefs.GetFloat("sound"));
         Assert.Same(control.sprites[1], control.pausm.GetComponent<Image>().sprite);
         Assert.Equal(1f, Get<AudioSource>("Main Camera").volume);
         control.soundtap();
@@ -507,6 +520,16 @@ public class JobTests
         Assert.True(Get<testcolliderhands>("hand").check);
         Engine.Frame(frames);
         Assert.True(bar.GetComponent<CapsuleCollider>().enabled);
+
+        // Held and let go before it hides: the next bar grabbed is kept.
+        Engine.Touch(Find("hand"), Find("blinking bar"));
+        Engine.Hold(KeyCode.Space);
+        Engine.Frame();
+        Engine.Release(KeyCode.Space);
+        Engine.Frame(frames + 2);
+        Engine.Touch(Find("hand"), Find("bar"));
+        Engine.Frame();
+        Assert.False(Get<testcolliderhands>("hand").check);
     }
 
     [Fact]

@@ -25,8 +25,7 @@ public Transform particle;
 			GameObject.Find("levelcontrol").GetComponent<levelcontroll>().plusmoney();
 			AudioSource.PlayClipAtPoint(soundgetmoney,GameObject.Find("Main Camera").transform.position,100);
 			if(spawn){gameObject.transform.parent.GetComponent<spawnmoneys>().startspawn();}
-			Transform clone2;
-			clone2 = Instantiate(particle, transform.position, transform.rotation ) as Transform;
+			Instantiate(particle, transform.position, transform.rotation );
 			Destroy(gameObject);
 		}
 	}

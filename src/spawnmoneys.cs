@@ -12,15 +12,15 @@ public class spawnmoneys : MonoBehaviour {
 
 	public void startspawn() {
 		if (rel==1)
-			StartCoroutine(sp(trel));
+			StartCoroutine(spawncoin(trel));
 	}
 
-	IEnumerator sp(float trel){
+	IEnumerator spawncoin(float trel){
 		// Cleared before the wait, so startspawn ignores requests until this coin exists.
 		rel=0;
 		yield return new WaitForSeconds(trel);
-		Transform qwe=Instantiate(coins, transform.position, transform.rotation) as Transform;
-		qwe.transform.SetParent(this.gameObject.transform);
+		Transform coin=Instantiate(coins, transform.position, transform.rotation);
+		coin.transform.SetParent(this.gameObject.transform);
 		// Only now can startspawn begin another spawn.
 		rel=1;
 	}

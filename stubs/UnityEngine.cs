@@ -12,13 +12,13 @@ namespace UnityEngine
         public string name;
 
         /// <summary>Copies the original's object tree with its components and their field values.</summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var copy = Copy(original as GameObject ?? ((Component)original).gameObject);
+            var copy = Copy(original as GameObject ?? (original as Component).gameObject);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.Wake();
-            return original is Transform ? copy.transform : copy;
+            return (T)(original is Transform ? (Object)copy.transform : copy);
         }
 
         static GameObject Copy(GameObject original)

@@ -14,13 +14,13 @@ public float trel;
     // Use this for initialization
    void Start()
     {
-        StartCoroutine(reload(trel));
+        StartCoroutine(hidechild(trel));
     }
 
     /// <summary>
     /// After trel seconds child 8 is hidden once; the object needs at least nine children.
     /// </summary>
-    IEnumerator reload(float trel)
+    IEnumerator hidechild(float trel)
     {
         yield return new WaitForSeconds(trel);
         this.gameObject.transform.GetChild(8).gameObject.SetActive(false);

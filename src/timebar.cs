@@ -23,10 +23,10 @@ public class timebar : MonoBehaviour
         trel = UnityEngine.Random.RandomRange(5, 10);
 
         this.gameObject.GetComponent<SpriteRenderer>().color = colortimebar;
-        StartCoroutine(reload(trel));
+        StartCoroutine(blink(trel));
     }
 
-    IEnumerator reload(float trel)
+    IEnumerator blink(float trel)
     {
         yield return new WaitForSeconds(trel);
 
@@ -50,6 +50,6 @@ public class timebar : MonoBehaviour
                 this.gameObject.GetComponent<SpriteRenderer>().enabled = true;
             }
     // Restarts itself for the next phase, so the bar keeps blinking until this object is disabled.
-    StartCoroutine(reload(trel));
+    StartCoroutine(blink(trel));
     }
 }
